@@ -2,7 +2,7 @@
 # Instala y arranca MariaDB cuando falta, prepara la base midanix y corre las pruebas.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-if ! command -v mariadbd >/dev/null; then
+if [ ! -x /usr/sbin/mariadbd ]; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y mariadb-server
 fi
