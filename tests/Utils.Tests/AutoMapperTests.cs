@@ -43,22 +43,13 @@ namespace MIDANIX.Utils
         }
 
         [Fact]
-        public void RowsGiveOneObjectEach()
+        public void RowsGiveOneObjectEachMatchingAnyCaseSkippingNullAndFillingNullable()
         {
             using var reader = Leer("SELECT * FROM prueba_utils ORDER BY id");
 
             var filas = Utils.AutoMapperList<Fila>(reader);
 
             Assert.Equal(new[] { 1, 2 }, filas.ConvertAll(f => f.id));
-        }
-
-        [Fact]
-        public void RowsMatchAnyCaseSkipNullAndFillNullable()
-        {
-            using var reader = Leer("SELECT * FROM prueba_utils ORDER BY id");
-
-            var filas = Utils.AutoMapperList<Fila>(reader);
-
             Assert.Equal("uno", filas[0].nombre);
             Assert.Equal(5, filas[0].cantidad);
             Assert.Null(filas[1].cantidad);
