@@ -122,7 +122,7 @@ namespace MIDANIX.Utils
                 {
                     if (!reader.IsDBNull(reader.GetOrdinal(fieldName)))
                     {
-                        result = (T)Convert.ChangeType(reader[fieldName], typeof(T));
+                        result = Convert.ChangeType(reader[fieldName], typeof(T));
                     }
                 }
             }
@@ -132,8 +132,7 @@ namespace MIDANIX.Utils
 
         public static T DeserializeJson<T>(string json)
         {
-            T Model = JsonConvert.DeserializeObject<T>(json);
-            return Model;
+            return JsonConvert.DeserializeObject<T>(json);
         }
 
         public static List<T> DeserializeJsonToList<T>(string json)
@@ -151,16 +150,12 @@ namespace MIDANIX.Utils
 
         public static string SerializeJson<T>(T obj)
         {
-            string json = JsonConvert.SerializeObject(obj);
-
-            return json;
+            return JsonConvert.SerializeObject(obj);
         }
 
         public static string SerializeJsonFromList<T>(List<T> list)
         {
-            string json = JsonConvert.SerializeObject(list);
-
-            return json;
+            return JsonConvert.SerializeObject(list);
         }
     }
 }
